@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+
+/// <summary>
+/// Holds no behaviour; every method is empty.
+/// </summary>
+[Serializable]
+public class NewBestRemain : MonoBehaviour
+{
+    public NewBestRemain()
+    {
+    }
+    public void Start()
+    {
+
+    }
+
+    public void Update()
+    {
+
+    }
+}
