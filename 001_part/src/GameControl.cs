@@ -138,6 +138,7 @@ public class GameControl : MonoBehaviour
         
 
         PlayRocket = (GameObject)Instantiate(PlayRocketObj, new Vector3(0, PlayRocketObj.transform.position.y, PlayRocketObj.transform.position.z), Quaternion.identity);
+        PlayRocket.name = "Player_obj_rocket";
         CameraObj.SendMessage("InstancePlayerObj", PlayRocket);
         
 		CrashState = PlayerPrefs.GetInt("Continue_Count");
@@ -469,7 +470,7 @@ public class GameControl : MonoBehaviour
     }
     
     /// <summary>
-    /// The shield counts as paid when the seconds part of the time left is not negative.
+    /// The shield counts as paid when the time left is not negative.
     /// </summary>
     public void paymentStatCheck()
     {
@@ -477,7 +478,7 @@ public class GameControl : MonoBehaviour
         
         RemainSec = RemainTime.Seconds * 1;
 
-		if (RemainTime.Seconds < 0 )
+		if (RemainTime.TotalSeconds < 0 )
 		{
 			PayMentShild = 0;
 		}
@@ -495,7 +496,7 @@ public class GameControl : MonoBehaviour
 	{
 		string utc_now = System.DateTime.UtcNow.ToString ("u").Replace ("Z", string.Empty);
         string Savedtimestamp = PlayerPrefs.GetString ( "PayMentItemEndDateTime" );
-        if ( Savedtimestamp.Length < 0 ) Savedtimestamp = "2016-3-15 14:12:01";
+        if ( Savedtimestamp.Length < 1 ) Savedtimestamp = "2016-3-15 14:12:01";
 		System.DateTime time = System.DateTime.Parse ( utc_now );
 		System.DateTime timeSave = System.DateTime.Parse ( Savedtimestamp );
 		System.TimeSpan span = timeSave - time;
@@ -534,8 +535,8 @@ public class GameControl : MonoBehaviour
 		
 		bool isDateOver = false;
 		
-		// Only the seconds part of the time since the last login is tested.
-		if(span.Seconds*1.0f >= 0 )
+		// The clock set back behind the last login fails the check.
+		if(span.TotalSeconds >= 0 )
 		{
 			isDateOver = true;
 		}

@@ -15,15 +15,6 @@ public class Result : MonoBehaviour
         Saved_HighScore = PlayerPrefs.GetInt("HighScore");
         Now_Score = PlayerPrefs.GetInt("Now_Score");
 
-        // 터치 Counting에 대한 골드 산정에서 점수기준으로 변경됨.
-        float nowGetGold = Mathf.Round((float)Now_Score * 0.01f);
-        int totalGold = PlayerPrefs.GetInt("TotalGold");
-        float GetTotalGold = (nowGetGold + totalGold);
-
-        Debug.Log("totalGold : " + GetTotalGold);
-
-        PlayerPrefs.SetInt("TotalGold", (int)GetTotalGold);
-
         GameObject.Find("/Canvas/HighScore_text/HighScore").SendMessage("ShowText", "" + Saved_HighScore);
         GameObject.Find("/Canvas/Score_text/Score").SendMessage("ShowText", "" + Now_Score);
     }

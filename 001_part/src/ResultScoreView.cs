@@ -89,7 +89,7 @@ public class ResultScoreView : MonoBehaviour
 
         PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold") + NowGetGold);
 
-        GameObject.Find("imgGold_Result").SendMessage("GoldPluse", PluseGold);
+        GameObject.Find("imgGold_Result").SendMessage("GoldPluse", (float)PluseGold);
     }
 
     // 획득 점수에 하단에 선으로 긋는 모션 - 현재 사용 X.

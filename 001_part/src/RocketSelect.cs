@@ -69,13 +69,12 @@ public class RocketSelect : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shield is on when the saved end time is later than now. Only the Seconds part of the span is
-	/// tested, not the total.
+	/// Shield is on when the saved end time is later than now.
 	/// </summary>
 	public void paymentStatCheck(){
 		RemainTime = PaymentItemTimeEndCheck();
 		RemainSec = (RemainTime.Seconds * 1);
-		if( RemainTime.Seconds < 0 ) PayMentShild = 0;
+		if( RemainTime.TotalSeconds < 0 ) PayMentShild = 0;
 		else PayMentShild = 1;
 	}
 	
@@ -135,9 +134,9 @@ public class RocketSelect : MonoBehaviour {
 		int minutes = result.Minutes;
 		int seconds = result.Seconds;
 
-		// Fails only when the saved login time is ahead of the current time in its Seconds part.
-		// On success the stored login time moves forward to now.
-		if( (seconds*1f) >= 0){
+		// Fails when the saved login time is ahead of the current time. On success the stored
+		// login time moves forward to now.
+		if( result.TotalSeconds >= 0){
 			PlayerPrefs.SetString("LastLoginDate", DateTimeNow);
 			return true;
 		}else{
@@ -154,7 +153,7 @@ public class RocketSelect : MonoBehaviour {
 			if( CheckPaymentTime > 1f){
 				if( LastLoginCheck() )	{
 					RemainTime = PaymentItemTimeEndCheck();
-					if( RemainTime.Seconds < 0 ) PayMentShild = 0;
+					if( RemainTime.TotalSeconds < 0 ) PayMentShild = 0;
 				}else{
 					PayMentShild = 0;
 					// Assumes an active object named "RemainTime" exists in the scene. Find does

@@ -11,10 +11,14 @@ public class imgNumbers : MonoBehaviour
 
     public Texture[] _NumTex = new Texture[10];
 
+    // The slots' own colour, shown again after a number in red.
+    private Color[] _NumColors;
+
     private void Awake()
     {
+        _NumColors = System.Array.ConvertAll(_Numbers, n => n.GetComponent<GUITexture>().color);
         TargetNumbers = 0;
-        ShowNumbers(TargetNumbers);
+        ShowNumbers_left(TargetNumbers);
     }
 
     // Use this for initialization
@@ -35,7 +39,7 @@ public class imgNumbers : MonoBehaviour
     /// Slots fill from the right, with slot 0 taking the last digit. For example, 42 gives '2',
     /// '4', then empty slots. A negative value would fail the digit conversion.
     /// </summary>
-    void ShowNumbers(int TargetNumbers)
+    void ShowNumbers_left(int TargetNumbers)
     {
         int max = _Numbers.Length;
         string text = string.Format("{0}", TargetNumbers);
@@ -65,8 +69,18 @@ public class imgNumbers : MonoBehaviour
             transform.position = new Vector3(checkXpos, transform.position.y, transform.position.z);
 
             _Numbers[n].GetComponent<GUITexture>().texture = obj;
+            _Numbers[n].GetComponent<GUITexture>().color = _NumColors[n];
         }
 
+    }
+
+    /// <summary>
+    /// Shows the number as ShowNumbers_left does, in red (a price).
+    /// </summary>
+    void ShowNumbers_Red_left(int TargetNumbers)
+    {
+        ShowNumbers_left(TargetNumbers);
+        foreach (Transform n in _Numbers) n.GetComponent<GUITexture>().color = Color.red;
     }
 
     IEnumerator AnimationNumber()
@@ -83,7 +97,7 @@ public class imgNumbers : MonoBehaviour
             // Steps through the last Count values up to the target: 25 shows 16..25, and 3 shows
             // 1..3.
             int checkNum = TargetNumbers - Count + i + 1;
-            ShowNumbers(checkNum);
+            ShowNumbers_left(checkNum);
 
             yield return new WaitForSeconds(0.01f);
         }
@@ -92,7 +106,17 @@ public class imgNumbers : MonoBehaviour
 
     void AnimationNumbers(int TargetNumbers)
     {
+        this.TargetNumbers = TargetNumbers;
         colCount = TargetNumbers;
+        StartCoroutine(AnimationNumber());
+    }
+
+    /// <summary>
+    /// Counts the display up to the reward's amount.
+    /// </summary>
+    void GoldPluse(float Gold)
+    {
+        AnimationNumbers((int)Gold);
     }
 
 }
