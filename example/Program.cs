@@ -47,6 +47,8 @@ public static class Program
                 break;
             case "send":
                 if (words.Length < 3) throw new ArgumentException("send takes NAME METHOD [ARG]");
+                // The paid shield's check stays in force: no command grants it.
+                if (words[2] == "ShieldOpen") throw new InvalidOperationException("ShieldOpen follows a paid purchase, and there is none here");
                 var receiver = GameObject.Find(words[1]) ?? throw new ArgumentException("no active object named " + words[1]);
                 receiver.SendMessage(words[2], words.Length > 3 ? Value(words[3]) : null);
                 Engine.Frame();

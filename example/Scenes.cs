@@ -46,7 +46,7 @@ public static class Scenes
         var sound = Obj("SoundOption", null, -1.5f, 3.5f);
         sound.AddComponent<Sound_On_Off>().Sound_BG = Art<AudioClip>("BGM");
         sound.AddComponent<Text>().text = "Sound On";
-        Audio(sound, "BGM");
+        Audio(sound, "BGM", true);
         // Its OnClick calls Btn_Option_Vibration; the clicks are the UI object's, so this one is off.
         var vibration = Obj("VibrationOption", null, 1.5f, 3.5f);
         vibration.AddComponent<uiBtn>().enabled = false;
@@ -93,10 +93,7 @@ public static class Scenes
         remainTime._NumbersSecounds = Digits(remainTime.SecondsObj);
         remainTime._NumSprite = Enumerable.Range(0, 10).Select(i => Art<Sprite>(i.ToString())).ToArray();
 
-        Obj("GooglePlayGameCenter").AddComponent<GooglePlayGameCenter>();
-        var login = Obj("GameCenterLoginPopUp", null, 0, -23, -2);
-        login.AddComponent<GameCenterLoginPopUp>();
-        Button("BtnLoginClose", login, 1.5f, 1, "GameCenterPopUp");
+        GameCenter();
     }
 
     public static void MainScene()
@@ -169,7 +166,7 @@ public static class Scenes
         Button("UI_close_on", ui, 2, 3.5f);
         Button("Btn_ScoreBoard", ui, 0, -3.5f, "ImgBtn");
         Button("Facebook", ui, 1.5f, -3.5f, "ImgBtn");
-        Obj("GooglePlayGameCenter").AddComponent<GooglePlayGameCenter>();
+        GameCenter();
     }
 
     public static void ShopScene()
@@ -207,6 +204,15 @@ public static class Scenes
         return go;
     }
 
+    // The online game service, and its login popup off-screen.
+    static void GameCenter()
+    {
+        Obj("GooglePlayGameCenter").AddComponent<GooglePlayGameCenter>();
+        var login = Obj("GameCenterLoginPopUp", null, 0, -23, -2);
+        login.AddComponent<GameCenterLoginPopUp>();
+        Button("BtnLoginClose", login, 1.5f, 1, "GameCenterPopUp");
+    }
+
     static GameObject MainCamera(float y = 0)
     {
         var cam = Obj("Main Camera", null, 0, y, -10, "MainCamera");
@@ -214,8 +220,13 @@ public static class Scenes
         return cam;
     }
 
-    static void Audio(GameObject go, string clip) =>
-        go.AddComponent<AudioSource>().clip = clip == null ? null : Art<AudioClip>(clip);
+    // Only music plays on awake; the scripts play the other sources themselves.
+    static void Audio(GameObject go, string clip, bool playOnAwake = false)
+    {
+        var source = go.AddComponent<AudioSource>();
+        source.clip = clip == null ? null : Art<AudioClip>(clip);
+        source.playOnAwake = playOnAwake;
+    }
 
     static GameObject UI()
     {

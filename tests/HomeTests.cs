@@ -62,6 +62,8 @@ public class HomeTests : GameTest
         PlayerPrefs.SetInt("Sound_Option", 1);
         Engine.LoadScene("Home");
         var music = Find("SoundOption").GetComponent<AudioSource>();
+        Run("wait 0.1");
+        Assert.True(music.isPlaying);
         Run("send SoundOption Btn_Option_Sound");
         Assert.Equal(("Sound Off", 2, false), (Text("SoundOption"), Int("Sound_Option"), music.isPlaying));
         Run("send SoundOption Btn_Option_Sound");

@@ -25,11 +25,13 @@ public class ServiceTests : GameTest
         Assert.Contains("leaderboard shown: " + GPGSIds.leaderboard_star_rocket_7, Engine.Lines);
     }
 
-    [Fact]
-    public void Without_sign_in_the_login_popup_shows_and_closes()
+    [Theory]
+    [InlineData("Home")]
+    [InlineData("Result")]
+    public void Without_sign_in_the_login_popup_shows_and_closes(string scene)
     {
         PlayGamesPlatform.Instance.RefuseSignIn = true;
-        Engine.LoadScene("Home");
+        Engine.LoadScene(scene);
         Run("click Btn_ScoreBoard");
         Assert.Equal(1.67f, Find("GameCenterLoginPopUp").transform.position.y);
         Assert.DoesNotContain("leaderboard shown: " + GPGSIds.leaderboard_star_rocket_7, Engine.Lines);

@@ -119,6 +119,9 @@ namespace UnityEngine
         {
             foreach (var b in Behaviours(objects))
                 if (!b.awoken) { b.awoken = true; Call(b, Method(b.GetType(), "Awake"), null); }
+            // An enabled source with a clip and play-on-awake starts playing.
+            foreach (var a in objects.SelectMany(g => g.components.OfType<AudioSource>()).ToList())
+                if (!a.awoken) { a.awoken = true; if (a.playOnAwake && a.clip) a.Play(); }
         }
 
         // Lifecycle methods and messages may be private.

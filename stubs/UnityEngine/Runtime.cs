@@ -74,10 +74,13 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool loop, mute;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Pause() => isPlaying = false;
+        public bool loop, mute, playOnAwake = true;
+        internal bool awoken;
+        bool playing;
+        // A disabled source is not playing, and Play on it does nothing.
+        public bool isPlaying => enabled && playing;
+        public void Play() => playing |= enabled;
+        public void Pause() => playing = false;
     }
 
     public class Animator : Behaviour
