@@ -68,6 +68,10 @@ public class HomeTests : GameTest
         Assert.Equal(("Sound Off", 2, false), (Text("SoundOption"), Int("Sound_Option"), music.isPlaying));
         Run("send SoundOption Btn_Option_Sound");
         Assert.Equal(("Sound On", 1, true), (Text("SoundOption"), Int("Sound_Option"), music.isPlaying));
+        Run("send SoundOption Btn_Option_Sound_toggle");
+        Assert.Equal((2, false), (Int("Sound_Option"), music.isPlaying));
+        Run("send SoundOption Btn_Option_Sound_toggle");
+        Assert.Equal((1, true), (Int("Sound_Option"), music.isPlaying));
         Run("send VibrationOption Btn_Option_Vibration");
         Assert.Equal(("Vibration Off", 2), (Text("VibrationOption"), Int("Vibration_Option")));
         Run("send VibrationOption Btn_Option_Vibration");

@@ -62,6 +62,7 @@ public class RunTests : GameTest
     public void The_eraser_removes_traps_far_below_and_a_touch_shows_gold()
     {
         StartRun();
+        Find("Eraser").transform.position = new Vector3(0, -13, 1);
         Climb(12);
         var eraser = Find("Eraser").transform.position;
         var trap = Object.Instantiate(Find("GameControl").GetComponent<GameControl>().Trap_Step1[0], eraser, Quaternion.identity);

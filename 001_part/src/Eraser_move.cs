@@ -21,7 +21,7 @@ public class Eraser_move : MonoBehaviour
 	{
         if (target)
         {
-            Vector3 moOff = new Vector3(0, target.transform.position.y - (this.transform.position.y + 15), transform.position.z);
+            Vector3 moOff = new Vector3(0, target.transform.position.y - (this.transform.position.y + 15), 0);
             this.transform.Translate(moOff, Space.World);
         }
 	}

@@ -231,7 +231,7 @@ public class GameControl : MonoBehaviour
             if (Screen.width > Screen.height) Camera.main.orthographicSize = 3;
             // Difficulty step starts at 1 and rises every Step_Height_Turm tenths; with 500, a
             // height of 374 gives step 1 and 1200 gives step 3.
-            int Step_Height = Mathf.RoundToInt(pl_height / Step_Height_Turm) + 1;
+            int Step_Height = Mathf.FloorToInt(pl_height / Step_Height_Turm) + 1;
             float BarricadeStep = Mathf.Floor(pl_height / Trap_Barricade_Turm);
             int pl_height_Int = (int)PlayRocket.transform.position.y;
             

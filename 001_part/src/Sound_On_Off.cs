@@ -47,7 +47,7 @@ public class Sound_On_Off : MonoBehaviour {
 		int Sound_Option = PlayerPrefs.GetInt("Sound_Option");	// 1 = on, 2 = off
 		// 0 and 1 both switch to off (2), matching Btn_Option_Sound.
 		if ( Sound_Option == 0 || Sound_Option == 1 ){
-			GetComponent<AudioSource>().enabled = true;
+			GetComponent<AudioSource>().Pause();
 			
 			PlayerPrefs.SetInt("Sound_Option", 2);
 		}else{

@@ -100,7 +100,7 @@ public virtual void Btn_Assessment ()
 
 public virtual void Btn_goPlayStore ()
 {
-	GetComponent<AudioSource>().Play();
+	if(PlayerPrefs.GetInt("Sound_Option") == 1) GetComponent<AudioSource>().Play();
 	Application.OpenURL("https://play.google.com/store/apps/details?id=com.Calnelia.Up");
 }
 

@@ -48,7 +48,7 @@ namespace UnityEngine
     {
         // Halves round to even: 12.5 gives 12.
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
-        public static int RoundToInt(float f) => (int)Round(f);
+        public static int FloorToInt(float f) => (int)Math.Floor(f);
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float PingPong(float t, float length)
         {
