@@ -3,7 +3,6 @@ using System.Collections.Generic;
  using UnityEngine;
  using System.Collections;
  using System;
- using Boo.Lang;
  using UnityEngine.SceneManagement;
 
  [Serializable]

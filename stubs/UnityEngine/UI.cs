@@ -1,5 +1,4 @@
-// Stand-in for the engine's UI and scene-management namespaces (Text, Image, Toggle, SceneManager),
-// and for Boo.Lang, which the scripts import but never call.
+// Stand-in for the engine's UI and scene-management namespaces (Text, Image, Toggle, SceneManager).
 namespace UnityEngine.UI
 {
     public class Text : Behaviour
@@ -25,10 +24,4 @@ namespace UnityEngine.SceneManagement
         // The scene loads at the end of the frame.
         public static void LoadScene(string sceneName) => Engine.pendingScene = sceneName;
     }
-}
-
-namespace Boo.Lang
-{
-    // A namespace with no type is not seen from another assembly.
-    internal static class Namespace { }
 }
