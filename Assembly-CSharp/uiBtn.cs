@@ -14,8 +14,7 @@ using System.Collections.Generic;
  public GameObject ClickUpObj;
 public virtual void Start ()
 {
-	// -1 equals SleepTimeout.NeverSleep and keeps the screen on.
-	Screen.sleepTimeout = -1;
+	Screen.sleepTimeout = SleepTimeout.NeverSleep;
 }
 
 public virtual void Update ()

@@ -16,6 +16,11 @@ namespace UnityEngine
         public static int width = 530, height = 940, sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public enum KeyCode { Escape, UpArrow, LeftArrow, RightArrow }
 
     public enum TouchPhase { Began }
