@@ -45,7 +45,6 @@ public class Camera_tracking : MonoBehaviour
     {
         if (target)
         {
-            int val = (int)target.transform.position.y;
             float pl_height = target.transform.position.y;
             float cam_height = this.transform.position.y;
 
@@ -76,9 +75,6 @@ public class Camera_tracking : MonoBehaviour
                 this.transform.position = new Vector3(this.transform.position.x, FlyHight, this.transform.position.z);
 
                 GameObject.Find("UI_Score").SendMessage("ShowNumbers_left", int_cam_height);
-                // Clamped to zero once the current score passes the saved high score.
-                int HighScore = Saved_HighScore - int_cam_height;
-                if (HighScore < 0) HighScore = 0;
                 // Compares against the value read in Start, so HighScore is rewritten every frame
                 // the camera rises above the old best.
                 if (this.Saved_HighScore < int_cam_height)
@@ -95,8 +91,7 @@ public class Camera_tracking : MonoBehaviour
 
             if (target.transform.position.x < -3)
             {
-                Vector3 CamRot = default(Vector3);
-                CamRot = new Vector3(0, (target.transform.position.x - 5) * .02f, 0);
+                Vector3 CamRot = new Vector3(0, (target.transform.position.x - 5) * .02f, 0);
 
                 // Yaw only builds while the camera is within about ten degrees of facing forward,
                 // which caps the tilt.
@@ -104,13 +99,12 @@ public class Camera_tracking : MonoBehaviour
             }
             else if (target.transform.position.x > 3)
             {
-                Vector3 CamRot = default(Vector3);
-                CamRot = new Vector3(0, (target.transform.position.x + 5) * .02f, 0);
+                Vector3 CamRot = new Vector3(0, (target.transform.position.x + 5) * .02f, 0);
                 if (this.transform.eulerAngles.y > 350 || this.transform.eulerAngles.y < 10) this.transform.Rotate(CamRot, Space.World);
             }
             else
             {
-                Vector3 restore = default(Vector3);
+                Vector3 restore;
                 // Near centre the yaw eases back toward zero at 4 degrees per second from either
                 // side.
                 if (this.transform.eulerAngles.y > 349) restore = new Vector3(0, Time.deltaTime * 4, 0);
@@ -124,8 +118,7 @@ public class Camera_tracking : MonoBehaviour
                 // Shake is a random small rotation each frame while shake_on is 1; it is not
                 // undone here.
                 var currentStrength = -10 * Time.deltaTime;
-                Vector3 dir = new Vector3();
-                this.transform.Rotate(dir = UnityEngine.Random.insideUnitCircle * currentStrength, Space.World);
+                this.transform.Rotate(UnityEngine.Random.insideUnitCircle * currentStrength, Space.World);
             }
 
         }

@@ -137,7 +137,7 @@ public class GameControl : MonoBehaviour
 
         
 
-        PlayRocket = (GameObject)Instantiate(PlayRocketObj, new Vector3(0, PlayRocketObj.transform.position.y, PlayRocketObj.transform.position.z), Quaternion.identity);
+        PlayRocket = Instantiate(PlayRocketObj, new Vector3(0, PlayRocketObj.transform.position.y, PlayRocketObj.transform.position.z), Quaternion.identity);
         PlayRocket.name = "Player_obj_rocket";
         CameraObj.SendMessage("InstancePlayerObj", PlayRocket);
         
@@ -147,9 +147,8 @@ public class GameControl : MonoBehaviour
             var Shield_Param = Instantiate(Shield);
             Shield_Param.name = "Shield";
             Shield_Param.transform.parent = PlayRocket.transform;
-            var tempY = PlayRocket.transform.position.y;
             var tempPos = Shield_Param.transform.position;
-            tempPos.y = tempY;
+            tempPos.y = PlayRocket.transform.position.y;
             Shield_Param.transform.position = tempPos;
         }
 
@@ -174,7 +173,7 @@ public class GameControl : MonoBehaviour
         // with it.
         yield return new WaitForSeconds(3.0f); //Loading
 
-        HowToPlayObj = (GameObject)Instantiate(HowtoPlay, HowtoPlay.transform.position, Quaternion.identity);
+        HowToPlayObj = Instantiate(HowtoPlay, HowtoPlay.transform.position, Quaternion.identity);
         HowToPlayObj.transform.parent = this.Eraser.transform;
 
         yield return new WaitForSeconds(1.0f); //Loading
@@ -251,7 +250,7 @@ public class GameControl : MonoBehaviour
                 {
                     Trap_Barricade_Param = Trap_Barricade[UnityEngine.Random.Range(15, 19)];
                 }
-                TrapObj = (GameObject)Instantiate(Trap_Barricade_Param,
+                TrapObj = Instantiate(Trap_Barricade_Param,
                 new Vector3(UnityEngine.Random.Range(-3, 3), pl_height_Int + 12, 0.1f), Quaternion.identity);
             }
 
@@ -279,15 +278,14 @@ public class GameControl : MonoBehaviour
                 // two placements back.
                 int delVal = Wall_Max_height - Wall_Max_height_turm - Wall_Max_height_turm - Wall_Max_height_turm;
                 string OBJ_T_Delete = "Wall" + delVal;
-                var DelTargetOBJ = default(GameObject);
-                DelTargetOBJ = GameObject.Find(OBJ_T_Delete);
+                var DelTargetOBJ = GameObject.Find(OBJ_T_Delete);
                 Destroy(DelTargetOBJ);
 
 
                 // The counter rises 12 before placing and 12 after, so walls sit midway in each
                 // 24-unit block.
                 Wall_Max_height = Wall_Max_height + Wall_Max_height_turm;
-                WallObj = (GameObject)Instantiate(Wall,
+                WallObj = Instantiate(Wall,
                 new Vector3(Wall.transform.position.x, Wall_Max_height, Wall.transform.position.z), Quaternion.identity);
                 WallObj.name = "Wall" + Wall_Max_height;
                 Wall_Max_height = Wall_Max_height + Wall_Max_height_turm;
@@ -432,17 +430,12 @@ public class GameControl : MonoBehaviour
 
 
                 // Traps appear 12 to 15 units above the player; scale x and y are forced to 1.
-                TrapObj = (GameObject)Instantiate(Trap,
+                TrapObj = Instantiate(Trap,
                 new Vector3(UnityEngine.Random.Range(-5, 5), UnityEngine.Random.Range(pl_height_Int + 12.0f, pl_height_Int + 15.0f), 0), Quaternion.identity);
-                var tempScale = 1.0f;
-                var tempPos = TrapObj.transform.localScale;
-                tempPos.x = tempScale;
-                TrapObj.transform.localScale = tempPos;
-
-                tempScale = 1.0f;
-                tempPos = TrapObj.transform.localScale;
-                tempPos.y = tempScale;
-                TrapObj.transform.localScale = tempPos;
+                var tempScale = TrapObj.transform.localScale;
+                tempScale.x = 1.0f;
+                tempScale.y = 1.0f;
+                TrapObj.transform.localScale = tempScale;
             }
         }
 
@@ -458,14 +451,9 @@ public class GameControl : MonoBehaviour
         var Shield_Param = Instantiate(Shield);
         Shield_Param.name = "Shield";
         Shield_Param.transform.parent = PlayRocket.transform;
-        var tempX = PlayRocket.transform.position.x;
         var tempPos = Shield_Param.transform.position;
-        tempPos.x = tempX;
-        Shield_Param.transform.position = tempPos;
-
-        var tempY = PlayRocket.transform.position.y;
-        tempPos = Shield_Param.transform.position;
-        tempPos.y = tempY;
+        tempPos.x = PlayRocket.transform.position.x;
+        tempPos.y = PlayRocket.transform.position.y;
         Shield_Param.transform.position = tempPos;
     }
     

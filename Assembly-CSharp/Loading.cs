@@ -23,7 +23,7 @@ public class Loading : MonoBehaviour
         yield return new WaitForSeconds( 1 );
 		
 		
-        if(!(string.IsNullOrEmpty(this.WhereIsGoing))){
+        if(!string.IsNullOrEmpty(this.WhereIsGoing)){
             UnityEngine.SceneManagement.SceneManager.LoadScene(this.WhereIsGoing);
         }
     }

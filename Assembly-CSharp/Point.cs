@@ -24,16 +24,14 @@ public class Point : MonoBehaviour
     /// </summary>
     public void HeighUP(Int32 val)
     {
-        var ScoreText = default(Text);
-        ScoreText = this.GetComponent("Text") as Text;
+        var ScoreText = this.GetComponent("Text") as Text;
         score = val;
-        ScoreText.text = ("<color=#E9F2F9>" + score) + "</color>";
+        ScoreText.text = "<color=#E9F2F9>" + score + "</color>";
     }
 
     public void ShowText(String comment)
     {
-        var ScoreText = default(Text);
-        ScoreText = this.GetComponent("Text") as Text;
+        var ScoreText = this.GetComponent("Text") as Text;
         ScoreText.text =  comment;
     }
 
@@ -42,8 +40,7 @@ public class Point : MonoBehaviour
     /// </summary>
     public void RemainBestHeight(Int32 val)
     {
-        var ScoreText = default(Text);
-        ScoreText = this.GetComponent("Text") as Text;
+        var ScoreText = this.GetComponent("Text") as Text;
         var savedVal = PlayerPrefs.GetInt("HighScore");
         // For example val 80 against a best of 100 gives -20, shown as "-20".
         score = val - savedVal;

@@ -30,10 +30,10 @@ public class ResultScoreView : MonoBehaviour
 
         // Coins are the tap count plus 1% of the score, rounded. 30 taps and a score of 1250 give
         // 30 + 12 = 42, since 12.5 rounds to 12.
-        NowGetGold = (int)(TouchGold + Mathf.Round((float)Now_Score * 0.01f));
+        NowGetGold = (int)(TouchGold + Mathf.Round(Now_Score * 0.01f));
 
         int totalGold = PlayerPrefs.GetInt("TotalGold");
-        int GetTotalGold = (NowGetGold + totalGold);
+        int GetTotalGold = NowGetGold + totalGold;
         PlayerPrefs.SetInt("TotalGold",GetTotalGold);
 
         // A tie counts as a new best. HighScore itself is not written here.
@@ -71,7 +71,7 @@ public class ResultScoreView : MonoBehaviour
         // The base is computed again from the stored values, and TotalGold gains that base on top
         // of what Start added. The multiplied amount is only sent to GoldPluse. A multiple of 0
         // becomes 2, so a base of 42 sends 84.
-        NowGetGold = (int)(TouchGold + Mathf.Round((float)Now_Score * 0.01f));
+        NowGetGold = (int)(TouchGold + Mathf.Round(Now_Score * 0.01f));
         if (multiple == 0)
             multiple = 2f;
         float PluseGold = NowGetGold * multiple;
@@ -83,7 +83,7 @@ public class ResultScoreView : MonoBehaviour
 
     public void RewardClickPluseGold(float multiple)
     {
-        NowGetGold = (int)(TouchGold + Mathf.Round((float)Now_Score * 0.01f));
+        NowGetGold = (int)(TouchGold + Mathf.Round(Now_Score * 0.01f));
         // The shown bonus is three times the base, so 42 sends 126.
         int PluseGold = NowGetGold*3;
 
@@ -109,7 +109,7 @@ public class ResultScoreView : MonoBehaviour
                 LineObj.transform.localScale = new Vector3(1, LineObj.transform.localScale.y, LineObj.transform.localScale.z);
 
             if (Tobj.transform.position.x < 3.25f)
-                Tobj.transform.position = new Vector3((Tobj.transform.position.x) + Time.deltaTime * 15, Tobj.transform.position.y, Tobj.transform.position.z);
+                Tobj.transform.position = new Vector3(Tobj.transform.position.x + Time.deltaTime * 15, Tobj.transform.position.y, Tobj.transform.position.z);
             else
                 Tobj.transform.position = new Vector3(3.25f, Tobj.transform.position.y, Tobj.transform.position.z);
 
@@ -122,7 +122,7 @@ public class ResultScoreView : MonoBehaviour
         }
         for (float i = 1.5f; i >= 0; i -= 0.05f)
         {
-            Tobj.transform.position = new Vector3((Tobj.transform.position.x) + Time.deltaTime * 5, Tobj.transform.position.y, Tobj.transform.position.z);
+            Tobj.transform.position = new Vector3(Tobj.transform.position.x + Time.deltaTime * 5, Tobj.transform.position.y, Tobj.transform.position.z);
             yield return new WaitForSeconds(0.01f);
         }
     }

@@ -325,8 +325,6 @@ public class RocketSelect : MonoBehaviour {
 	
 	public IEnumerator ButtonBuyOkAnim(GameObject Tobj, GameObject Tobj2){
 		// Waits 0.1 s after the bounce, then hides the buy button and shows Start in its place.
-		Vector3 TobjOrgPositons = Tobj.transform.position;
-		
 		// 왼쪽으로 튀기기
 		Tobj.transform.position = new Vector3(-0.7f, Tobj.transform.position.y, Tobj.transform.position.z);
 		yield return new WaitForSeconds(0.1f);
@@ -344,7 +342,6 @@ public class RocketSelect : MonoBehaviour {
 	/// </summary>
 	public IEnumerator ButtonVibration(GameObject Tobj) {
 
-	    Vector3 TobjOrgPositons = Tobj.transform.position;
 	    float VibTurm = 0.05f;
 	
 	    float i = 0.1f;

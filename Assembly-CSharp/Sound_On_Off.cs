@@ -16,8 +16,7 @@ public class Sound_On_Off : MonoBehaviour {
 			//	Background Music hidden
 			GetComponent<AudioSource>().enabled = false;
 			
-			Toggle toggle;
-			toggle = GetComponent("Toggle") as Toggle;
+			Toggle toggle = GetComponent("Toggle") as Toggle;
 			if(toggle){
 				toggle.isOn = true;
 				Btn_Option_Sound_toggle_start();
@@ -28,8 +27,7 @@ public class Sound_On_Off : MonoBehaviour {
 	
 	public void Btn_Option_Sound (){
 		int Sound_Option = PlayerPrefs.GetInt("Sound_Option");	// 1 = on, 2 = off
-		Text txt;
-		txt = GetComponent("Text") as Text;
+		Text txt = GetComponent("Text") as Text;
 				
 		// Unset (0) counts as on, so the first press switches sound off.
 		if ( Sound_Option == 0 || Sound_Option == 1 ){

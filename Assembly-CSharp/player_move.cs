@@ -136,19 +136,19 @@ public virtual void Update ()
 			if(CrashState >0) flicker(3);
 			else
 			{
-				moveDirection.y=-(10);
+				moveDirection.y=-10;
 				moveDirection.x=0;
 			}
 		}
 		// Move takes a displacement, so velocity is scaled by frame time; at timeScale 0 nothing
 		// moves.
-		controller.Move(((moveDirection) * (Time.deltaTime)));
+		controller.Move(moveDirection * Time.deltaTime);
 	}
 	else
 	{
 		moveDirection.y=1;
 		moveDirection.x=0;
-		controller.Move(((moveDirection) * (Time.deltaTime)));
+		controller.Move(moveDirection * Time.deltaTime);
 	}
 }
 

@@ -115,8 +115,7 @@ public virtual void ShowLeaderBoard ()
 public virtual void Btn_Option_Vibration ()
 {
 	int Vibration_Option_State = PlayerPrefs.GetInt("Vibration_Option");
-	Text comp_text = null;
-	comp_text = (GetComponent("Text") as Text);
+	Text comp_text = GetComponent("Text") as Text;
 	// An unset option reads 0 and counts as on, so the first tap stores 2 for off; the label shows
 	// the new state.
 	if((Vibration_Option_State == 0)||(Vibration_Option_State == 1))
