@@ -4,9 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Home : MonoBehaviour
 {
-    public Home()
-    {
-    }
     public void Start()
     {
 

@@ -7,9 +7,6 @@ using UnityEngine;
 [Serializable]
 public class Intro : MonoBehaviour
 {
-    public Intro()
-    {
-    }
     /// <summary>
     /// Resets the rocket select flag, defaults sound to on, and sets a shield end time when none is
     /// saved.

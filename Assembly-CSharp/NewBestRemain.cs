@@ -8,9 +8,6 @@ using UnityEngine;
 [Serializable]
 public class NewBestRemain : MonoBehaviour
 {
-    public NewBestRemain()
-    {
-    }
     public void Start()
     {
 

@@ -7,9 +7,6 @@ using UnityEngine.UI;
 public class Point : MonoBehaviour
 {
     public Int32 score = 0;
-    public Point()
-    {
-    }
     public void Start()
     {
 

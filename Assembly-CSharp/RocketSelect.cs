@@ -187,8 +187,7 @@ public class RocketSelect : MonoBehaviour {
 		// band, canvas input is switched off.
 		if(transform.position.y > 1.5f && transform.position.y < 1.8f) CanvasEvent.SetActive(false);
 		
-		// Press only tints the button. The action runs on release, and line 277 restores the
-		// colour.
+		// Press only tints the button. The action runs on release, which then restores the colour.
 		if( Input.GetMouseButtonDown(0) ){
 			RaycastHit hit1 = new RaycastHit();
 			Ray ray1 = Camera.main.ScreenPointToRay( Input.mousePosition );

@@ -44,9 +44,9 @@ public class imgNumbers : MonoBehaviour
         int max = _Numbers.Length;
         string text = string.Format("{0}", TargetNumbers);
         int textLen = text.Length;
-        Texture obj = null;
-        string t = null;
-        int k = 0;
+        Texture digitTexture = null;
+        string digitText = null;
+        int digit = 0;
 
         for (int n = 0; n < max; n++)
         {
@@ -55,20 +55,20 @@ public class imgNumbers : MonoBehaviour
 
             if (checkXNum >= 0)
             {
-                t = text.Substring(checkXNum, 1);
-                k = System.Convert.ToInt32(t);
-                obj = _NumTex[k];
+                digitText = text.Substring(checkXNum, 1);
+                digit = System.Convert.ToInt32(digitText);
+                digitTexture = _NumTex[digit];
             }
             else
             {
-                obj = null;
+                digitTexture = null;
             }
 
             // The offset grows with the digit count: 3 digits gives 0.1125 - 0.22 = -0.1075.
             checkXpos = (textLen * 0.0375f) - 0.22f;
             transform.position = new Vector3(checkXpos, transform.position.y, transform.position.z);
 
-            _Numbers[n].GetComponent<GUITexture>().texture = obj;
+            _Numbers[n].GetComponent<GUITexture>().texture = digitTexture;
             _Numbers[n].GetComponent<GUITexture>().color = _NumColors[n];
         }
 

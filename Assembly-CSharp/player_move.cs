@@ -56,8 +56,8 @@ public virtual void Update ()
 		else TimeSc=0;
 		Time.timeScale=TimeSc;	
 	}
-	int scree_w = Screen.width;
-	int scree_h = Screen.height;
+	int screen_w = Screen.width;
+	int screen_h = Screen.height;
 	gameObject.transform.Rotate(0,0,0);
 	CharacterController controller = GetComponent<CharacterController>();
 	if(Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.RightArrow) || Input.touchCount != 0 || Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1)) 
@@ -89,25 +89,25 @@ public virtual void Update ()
 			touchposition = 0;
 		}
 		// touchposition 0 means no new press this frame, so a left tap must be above 0.
-		if(Input.GetKeyDown(KeyCode.LeftArrow)||(touchposition < (scree_w * 0.5f) && touchposition > 0))
+		if(Input.GetKeyDown(KeyCode.LeftArrow)||(touchposition < (screen_w * 0.5f) && touchposition > 0))
 		{
 			moveDirection.y=jumpSpeed;
 			moveDirection.x=-side_dis;
 			if(Saved_Sound_Option<2 && shake_on == 0) Effec_Sound_Player("Touch");
 		}
-		else if(Input.GetKeyDown(KeyCode.RightArrow)||touchposition >= (scree_w * 0.5f))
+		else if(Input.GetKeyDown(KeyCode.RightArrow)||touchposition >= (screen_w * 0.5f))
 		{
 			moveDirection.y=jumpSpeed;
 			moveDirection.x=side_dis;
 			if(Saved_Sound_Option<2 && shake_on == 0) Effec_Sound_Player("Touch");
 		}
-		int scree_side_vawe;
-		if(scree_w > scree_h) scree_side_vawe =5;
-		else scree_side_vawe = 5;
+		int screen_side_limit;
+		if(screen_w > screen_h) screen_side_limit =5;
+		else screen_side_limit = 5;
 		// Horizontal bounds are ±5 units in either orientation; past them the sideways motion
 		// turns back inward.
-		if(gameObject.transform.position.x > scree_side_vawe) moveDirection.x=-side_dis;
-		if(gameObject.transform.position.x < -scree_side_vawe) moveDirection.x=side_dis;
+		if(gameObject.transform.position.x > screen_side_limit) moveDirection.x=-side_dis;
+		if(gameObject.transform.position.x < -screen_side_limit) moveDirection.x=side_dis;
 
 		if(gameObject.transform.position.y < -2) gameObject.transform.Rotate(0,0,0);
 
